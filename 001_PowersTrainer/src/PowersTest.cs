@@ -25,6 +25,9 @@ public partial class PowersTest
 	public static long LongA, LongB, LongC, LongD, LongE, LongF, LongZ;
 	public static PABCSystem.Text DataFile;
 	public static GraphABC.Picture Pict3;
+	public static OneBasedStringArray tema;
+	public static OneBasedStringBuffer prim1;
+	public static ZeroBasedDoubleArray otm;
 	public static byte flag;
 	public static double sum;
 	public static bool HasError;

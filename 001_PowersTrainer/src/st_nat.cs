@@ -75,9 +75,9 @@ Correct6 = ("");
 cherta = ("");
 nom_zads = ("");
  PABCSystem.PABCSystem.TextFileInit(ref DataFile);
- if (tema == null) tema = new OneBasedStringArray();
- if (prim1 == null) prim1 = new OneBasedStringBuffer();
- if (otm == null) otm = new ZeroBasedDoubleArray();
+ if ((object)tema == null) tema = new OneBasedStringArray();
+ if ((object)prim1 == null) prim1 = new OneBasedStringBuffer();
+ if ((object)otm == null) otm = new ZeroBasedDoubleArray();
 
 }
 }
@@ -154,6 +154,8 @@ namespace PowersTrainer
 {
 public sealed partial class OneBasedStringArray: IEnumerable, IEnumerable<string>
 {
+public const int UpperIndex = 150;
+public string[] NullBasedArray;
 public OneBasedStringArray()
 {
 NullBasedArray = new string[UpperIndex];
@@ -211,6 +213,8 @@ return false;
 }
 public sealed partial class OneBasedStringBuffer: IEnumerable, IEnumerable<string>
 {
+public const int UpperIndex = 100;
+public string[] NullBasedArray;
 public OneBasedStringBuffer()
 {
 NullBasedArray = new string[UpperIndex];
@@ -268,6 +272,7 @@ return false;
 }
 public sealed partial class ZeroBasedDoubleArray: IEnumerable, IEnumerable<double>
 {
+public double[] NullBasedArray;
 public ZeroBasedDoubleArray()
 {
 NullBasedArray = new double[151];
@@ -323,6 +328,8 @@ return false;
 }
 public sealed partial class OneBasedStringCache: IEnumerable, IEnumerable<string>
 {
+public const int UpperIndex = 13;
+public string[] NullBasedArray;
 public OneBasedStringCache()
 {
 NullBasedArray = new string[UpperIndex];
@@ -380,6 +387,8 @@ return false;
 }
 public sealed partial class OneBasedStringList: IEnumerable, IEnumerable<string>
 {
+public const int UpperIndex = 3;
+public string[] NullBasedArray;
 public OneBasedStringList()
 {
 NullBasedArray = new string[UpperIndex];

@@ -163,6 +163,8 @@ namespace PascalAbcRuntime
 {
   public sealed partial class StringTable : System.Collections.IEnumerable, IEnumerable<string>
   {
+    public const int UpperIndex = 150;
+    public String[] NullBasedArray;
     public StringTable()
     {
       // Each slot starts as "" rather than null, so a fresh table never holds null strings and
@@ -243,6 +245,7 @@ namespace PascalAbcRuntime
 {
   public sealed partial class DoubleTable : System.Collections.IEnumerable, IEnumerable<double>
   {
+    public Double[] NullBasedArray;
     /// <summary>
     /// Every slot starts at 0.0, so a fresh table equals any other fresh table.
     /// </summary>
@@ -305,6 +308,8 @@ namespace PascalAbcRuntime
 {
   public sealed partial class LabelTable : System.Collections.IEnumerable, IEnumerable<string>
   {
+    public const int UpperIndex = 13;
+    public String[] NullBasedArray;
     public LabelTable()
     {
       this.NullBasedArray = new String[UpperIndex];
@@ -367,6 +372,8 @@ namespace PascalAbcRuntime
 {
   public sealed partial class NameTable : System.Collections.IEnumerable, IEnumerable<string>
   {
+    public const int UpperIndex = 3;
+    public String[] NullBasedArray;
     public NameTable()
     {
       this.NullBasedArray = new String[UpperIndex];

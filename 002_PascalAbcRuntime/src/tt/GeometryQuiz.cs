@@ -5,7 +5,7 @@ using static GraphABC.GraphABC;
 using static PABCSystem.PABCSystem;
 using Color = System.Drawing.Color;
 
-namespace tt
+namespace PascalAbcRuntime
 {
 // геометрические задачи 2
 // седьмой класс
@@ -29,6 +29,8 @@ namespace tt
         public static Text DataFile;
         public static char LastChar;
         public static Picture Pict3;
+        public static StringTable tema, prim1;
+        public static DoubleTable otm;
         public static byte flag;
         public static double sum;
         public static double Operand1,Operand2,Operand3,Operand4,Operand5,Operand6;
@@ -247,7 +249,7 @@ TextOut(160,220,"ФАЙЛ СОЗДАН");
         
         public static int menuzadiro(int mm)//меню выбора задач
 { 
- MainMenuItems items = new MainMenuItems();
+ LabelTable items = new LabelTable();
  items.NullBasedArray[0] = "1.Треугольник. Виды треугольников.";
  items.NullBasedArray[1] = "2.Первый признак равенства треугольников.";
  items.NullBasedArray[2] = "3.Второй признак равенства треугольников.";
@@ -277,7 +279,7 @@ return MenuSelection;
 
         public static int menu_per(int mm)
 { 
- ResultMenuItems items = new ResultMenuItems();
+ NameTable items = new NameTable();
  items.NullBasedArray[0] = "Повторить тест";
  items.NullBasedArray[1] = "Результат";
  items.NullBasedArray[2] = "Выход";
