@@ -171,6 +171,7 @@ TextOut(210,4 + h * 40,tema.NullBasedArray[i-1]);
 Str(Round(otm.NullBasedArray[i - 0] * 10) / 10.0, ref OutputText);
 FillRoundRect(660,h*40,720,30+h*40,10,10);
 TextOut(670,4 + h * 40,OutputText);
+sum = sum + otm.NullBasedArray[i - 0];
 LastChar = Chr(249);
        Font().Size = 13; Font().Style = FontStyleType.fsBold;            
 TextOut(220,555,$" Для продолжения нажмите клавишу ENTER ");
