@@ -427,6 +427,26 @@ CurrentChar = PABCSystem.PABCSystem.Chr(249);
 return otvet;					
 }
 
+public static void Main()
+{
+Initialize();
+ResetState();
+GraphABC.GraphABC.OnKeyDown = KeyDown;
+GraphABC.GraphABC.OnKeyPress = Keypress;
+GraphABC.GraphABC.OnMouseDown = MouseDown;
+GraphABC.GraphABC.OnMouseMove = MouseMove;
+DrawWindowFrame();
+zebra();
+MenuSelection = 1;
+for (;;)
+{
+while (PABCSystem.PABCSystem.Ord(CurrentChar) != 13) { MouseButtonMode = 5; menusl(13); PABCSystem.PABCSystem.Sleep(PABCSystem.PABCSystem.Random(10)); }
+CurrentChar = PABCSystem.PABCSystem.Chr(249);
+if (MenuSelection == 12) ShowResults(schet);
+if (MenuSelection == 13) break;
+}
+}
+
 	
 }
 }

@@ -349,5 +349,25 @@ LastChar = Chr(249);
                 Result = slov_5_9;
             return Result;
         }
+
+        public static void Main()
+        {
+            EnsureInitialized();
+            ResetState();
+            OnKeyDown = KeyDown;
+            OnKeyPress = Keypress;
+            OnMouseDown = MouseDown;
+            OnMouseMove = MouseMove;
+            DrawWindowFrame();
+            zebra();
+            MenuSelection = 1;
+            for (;;)
+            {
+                while (Ord(LastChar) != 13) { MouseMode = 5; menuzadiro(13); Sleep(Random(10)); }
+                LastChar = Chr(249);
+                if (MenuSelection == 12) ShowResults(schet);
+                if (MenuSelection == 13) break;
+            }
+        }
     }
 }
