@@ -203,8 +203,9 @@ public class WindowFont
     public int Size = 10;
     public FontStyleType Style = FontStyleType.fsNormal;
 
-    // fsBold, fsItalic and fsUnderline are the bits 1, 2 and 4, as in System.Drawing.FontStyle.
-    internal System.Drawing.Font NewFont() { return new System.Drawing.Font(FontFamily.GenericSansSerif, Size, (FontStyle)(int)Style); }
+    // Size in pixels, as the programs' layout takes it (rows 30 high hold size 15); fsBold, fsItalic
+    // and fsUnderline are the bits 1, 2 and 4, as in System.Drawing.FontStyle.
+    internal System.Drawing.Font NewFont() { return new System.Drawing.Font(FontFamily.GenericSansSerif, Size, (FontStyle)(int)Style, GraphicsUnit.Pixel); }
 }
 
 public class Picture
