@@ -15,11 +15,11 @@ public class GeometryQuizTests
         GeometryQuiz.ResetState();
     }
 
-    // Feeds a key as the window does and gives the program the time to take it.
+    // Feeds a key as the window does and waits until the program has taken it and set 249, or 300 ms.
     static void Press(char key)
     {
         GeometryQuiz.Keypress(key);
-        SpinWait.SpinUntil(() => GeometryQuiz.LastChar != key, 300);
+        SpinWait.SpinUntil(() => GeometryQuiz.LastChar == (char)249, 300);
     }
 
     [Fact]
@@ -69,6 +69,9 @@ public class GeometryQuizTests
         GeometryQuiz.KeyDown(40);
         GeometryQuiz.KeyDown(40);
         Assert.Equal(2, GeometryQuiz.menuzadiro(13));
+        GeometryQuiz.MouseMode = 5;
+        GeometryQuiz.MouseDown(300, 120, 1);
+        Assert.Equal('\r', GeometryQuiz.LastChar);
     }
 
     [Fact]
@@ -109,14 +112,17 @@ public class GeometryQuizTests
     }
 
     [Fact]
-    public void ZebraWithAWrongKeyStaysOnTheRegistrationScreen()
+    public void StartWithAWrongKeyStaysOnTheRegistrationScreen()
     {
         File.WriteAllText("mat.key", "1\n");
-        var gate = Task.Run(() => GeometryQuiz.zebra());
+        var gate = Task.Run(() => GeometryQuiz.Main());
         Assert.True(SpinWait.SpinUntil(() => WindowReader.Typed != null, 5000));
         foreach (char key in "42\r") WindowReader.Type(key);
         Assert.True(SpinWait.SpinUntil(() => WindowReader.Typed != null, 5000));
         Assert.False(gate.IsCompleted);
+        Assert.NotNull(GraphABC.GraphABC.OnKeyDown);
+        Assert.NotNull(GraphABC.GraphABC.OnKeyPress);
+        Assert.NotNull(GraphABC.GraphABC.OnMouseDown);
         Assert.Equal("42", File.ReadAllText("mat.key").Trim());
     }
 }

@@ -15,11 +15,11 @@ public class PowersTestTests
         PowersTest.ResetState();
     }
 
-    // Feeds a key as the window does and gives the program the time to take it.
+    // Feeds a key as the window does and waits until the program has taken it and set 249, or 300 ms.
     static void Press(char key)
     {
         PowersTest.Keypress(key);
-        SpinWait.SpinUntil(() => PowersTest.CurrentChar != key, 300);
+        SpinWait.SpinUntil(() => PowersTest.CurrentChar == (char)249, 300);
     }
 
     [Fact]
@@ -60,6 +60,9 @@ public class PowersTestTests
         PowersTest.KeyDown(40);
         PowersTest.KeyDown(40);
         Assert.Equal(2, PowersTest.menusl(13));
+        PowersTest.MouseButtonMode = 5;
+        PowersTest.MouseDown(300, 120, 1);
+        Assert.Equal('\r', PowersTest.CurrentChar);
     }
 
     [Fact]
@@ -120,14 +123,17 @@ public class PowersTestTests
     }
 
     [Fact]
-    public void ZebraWithAWrongKeyStaysOnTheRegistrationScreen()
+    public void StartWithAWrongKeyStaysOnTheRegistrationScreen()
     {
         File.WriteAllText("mat.key", "1\n");
-        var gate = Task.Run(() => PowersTest.zebra());
+        var gate = Task.Run(() => PowersTest.Main());
         Assert.True(SpinWait.SpinUntil(() => WindowReader.Typed != null, 5000));
         foreach (char key in "42\r") WindowReader.Type(key);
         Assert.True(SpinWait.SpinUntil(() => WindowReader.Typed != null, 5000));
         Assert.False(gate.IsCompleted);
+        Assert.NotNull(GraphABC.GraphABC.OnKeyDown);
+        Assert.NotNull(GraphABC.GraphABC.OnKeyPress);
+        Assert.NotNull(GraphABC.GraphABC.OnMouseDown);
         Assert.Equal("42", File.ReadAllText("mat.key").Trim());
     }
 }
