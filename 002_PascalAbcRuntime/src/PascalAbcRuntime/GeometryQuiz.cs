@@ -1,434 +1,373 @@
-using PABCSystem;
-using System.Collections;
-using System.Collections.Generic;
-using System;
+using System.Management;
 using GraphABC;
+using PABCSystem;
+using static GraphABC.GraphABC;
+using static PABCSystem.PABCSystem;
+using Color = System.Drawing.Color;
 
 namespace PascalAbcRuntime
 {
-public partial class GeometryQuiz 
-{
-public static void EnsureInitialized()
-{
-// The flag is set before any setup call, so a second call, including one made while these calls
-// run, returns without adding the locale entries again.
-if (!GeometryQuiz.IsEqual)
-{
-GeometryQuiz.IsEqual = true;
-PABCSystem.PABCSystem.IsConsoleApplication = false;
-PABCSystem.PABCSystem.__CONFIG__.Add("locale", "ru");
-PABCSystem.PABCSystem.__CONFIG__.Add("full_locale", "ru-RU");
-PABCSystem_implementation______.PABCSystem_implementation______.eh();
-PABCExtensions_implementation______.PABCExtensions_implementation______.ek();
-__RedirectIOMode_implementation______.__RedirectIOMode_implementation______.el();
-GraphABCHelper_implementation______.GraphABCHelper_implementation______.em();
-GraphABC_implementation______.GraphABC_implementation______.eo();
-}
-}
-public static void ResetState()
-{
-GeometryQuiz.FirstWord = "";
-GeometryQuiz.SecondWord = "";
-GeometryQuiz.ThirdWord = "";
-GeometryQuiz.FourthWord = "";
-GeometryQuiz.FifthWord = "";
-GeometryQuiz.SixthWord = "";
-GeometryQuiz.SeventhWord = "";
-GeometryQuiz.LastWord = "";
-GeometryQuiz.FirstWordAlt = "";
-GeometryQuiz.SecondWordAlt = "";
-GeometryQuiz.ThirdWordAlt = "";
-GeometryQuiz.WordX = "";
-GeometryQuiz.WordY = "";
-GeometryQuiz.OutputText = "";
-GeometryQuiz.Mark = "";
-GeometryQuiz.TextX = "";
-GeometryQuiz.stry = "";
-GeometryQuiz.TextZ = "";
-GeometryQuiz.TextXAlt = "";
-GeometryQuiz.Symbol = "";
-GeometryQuiz.PreviousSymbol = "";
-GeometryQuiz.prim = "";
-GeometryQuiz.Choice = "";
-GeometryQuiz.nom_zads = "";
-GeometryQuiz.Prompt1 = "";
-GeometryQuiz.Prompt2 = "";
-GeometryQuiz.Prompt3 = "";
-GeometryQuiz.Prompt4 = "";
-GeometryQuiz.Prompt5 = "";
-GeometryQuiz.Prompt6 = "";
-GeometryQuiz.Prompt7 = "";
-GeometryQuiz.Prompt8 = "";
-GeometryQuiz.Line1 = "";
-GeometryQuiz.Line2 = "";
-GeometryQuiz.Line3 = "";
-GeometryQuiz.Line4 = "";
-GeometryQuiz.Line5 = "";
-GeometryQuiz.Line6 = "";
-GeometryQuiz.Line7 = "";
-GeometryQuiz.Line8 = "";
-GeometryQuiz.Line9 = "";
-GeometryQuiz.Line10 = "";
-GeometryQuiz.Line11 = "";
-GeometryQuiz.Line12 = "";
-GeometryQuiz.ConfirmText1 = "";
-GeometryQuiz.ConfirmText2 = "";
-GeometryQuiz.ConfirmText3 = "";
-GeometryQuiz.ConfirmText4 = "";
-GeometryQuiz.ConfirmText5 = "";
-GeometryQuiz.ConfirmText6 = "";
-// Tables are only created when still null, so a repeated reset keeps their current contents and
-// only clears the text fields and the data file.
-PABCSystem.PABCSystem.TextFileInit(ref GeometryQuiz.DataFile);
-// The casts to object keep these null tests from calling the overloaded ==, which reads
-// a.NullBasedArray and would throw on a null table.
-if ((object)GeometryQuiz.tema == null) GeometryQuiz.tema = new StringTable();
-if ((object)GeometryQuiz.prim1 == null) GeometryQuiz.prim1 = new StringTable();
-if ((object)GeometryQuiz.otm == null) GeometryQuiz.otm = new DoubleTable();
-}
-public GeometryQuiz()
-{
-}
-}
-public class SourceMarkAttribute : System.Attribute 
-{
-public SourceMarkAttribute()
-{
-}
-}
-}
+// геометрические задачи 2
+// седьмой класс
 
-public class NamespaceInfoAttribute:System.Attribute
-  {
-    public string Namespace;
-    public int count;
-    public NamespaceInfoAttribute(int count, string ns)
+    public partial class GeometryQuiz
     {
-      this.count = count;
-      this.Namespace = ns;
-    }
-  }
+        public static int err;
+        public static int EqualsSign;
+        public static int chislo;
+        public static int ScratchA,ScratchB,ScratchC,ScratchD,ScratchE,ScratchF,ScratchG,ZValue;
+        public static int Slot1,Slot2,Slot3,Slot4,Slot5,Slot6,Slot7,Slot8,Slot9,Slot10,Slot11,Slot12;
+        public static int ball,schet,PosX,PosY,Index,Offset,ScratchIndex,key_old,MenuSelection,max,TempTime,TempTimeAlt,Iteration,IterationAlt,TaskNumber;
+        public static int LastPointX,LastPointY,MouseMode,MouseX,MouseY,WindowX,WindowY,ScratchIteration,SoloCounter;
+        public static string FirstWord,SecondWord,ThirdWord,FourthWord,FifthWord,SixthWord,SeventhWord,LastWord,FirstWordAlt,SecondWordAlt,ThirdWordAlt,WordX,WordY,OutputText,Mark,TextX,stry,TextZ,TextXAlt,Symbol,PreviousSymbol;
+        public static string prim,Choice,nom_zads;
+        public static string Prompt1,Prompt2,Prompt3,Prompt4,Prompt5,Prompt6,Prompt7,Prompt8;
+        public static string Line1,Line2,Line3,Line4,Line5,Line6,Line7,Line8,Line9,Line10,Line11,Line12;
+        public static string ConfirmText1,ConfirmText2,ConfirmText3,ConfirmText4,ConfirmText5,ConfirmText6;
 
-namespace GraphABC
-{
-public enum BrushStyleType
-{
-bsSolid,
-bsClear,
-bsHatch,
-bsGradient,
-bsNone,
-}
-public enum FontStyleType
-{
-fsNormal,
-fsBold,
-fsItalic,
-fsBoldItalic,
-fsUnderline,
-fsBoldUnderline,
-fsItalicUnderline,
-fsBoldItalicUnderline,
-}
-}
-namespace PABCSystem 
-{
-public interface IOSystem
-    {
-        int peek();
-        char read_symbol();
-        void read(ref int x);
-        void read(ref double x);
-        void read(ref char x);
-        void read(ref string x);
-        void read(ref byte x);
-        void read(ref sbyte x);
-        void read(ref short x);
-        void read(ref ushort x);
-        void read(ref uint x);
-        void read(ref long x);
-        void read(ref ulong x);
-        void read(ref float x);
-        void read(ref bool x);
-        void read(ref System.Numerics.BigInteger x);
-        void readln();
-        string ReadLine();
-        string ReadLexem();
-        void write(object obj);
-        unsafe void write(void* p);
-        void writeln();
-    }
-}
-namespace PascalAbcRuntime
-{
-  public sealed partial class StringTable : System.Collections.IEnumerable, IEnumerable<string>
-  {
-    public const int UpperIndex = 150;
-    public String[] NullBasedArray;
-    public StringTable()
-    {
-      // Each slot starts as "" rather than null, so a fresh table never holds null strings and
-      // equals any other fresh table.
-      this.NullBasedArray = new String[UpperIndex];
-      int INDEX = 0;
-      while (INDEX < UpperIndex)
-      {
-        NullBasedArray[INDEX] = "";
-        INDEX = INDEX + 1;
+        public static char simv;
+        public static Text DataFile;
+        public static char LastChar;
+        public static Picture Pict3;
+        public static StringTable tema, prim1;
+        public static DoubleTable otm;
+        public static byte flag;
+        public static double sum;
+        public static double Operand1,Operand2,Operand3,Operand4,Operand5,Operand6;
+        public static bool IsEqual;
+
+        public static void MouseDown(int x1, int y1, int mb) 
+        { 
+            MoveTo(x1,y1);
+            MouseX=x1;MouseY=y1;
+            if((mb==1)&(MouseMode==5))  LastChar = Chr(13);
+            mb=0;MouseMode=mb;
+          }
+
+        public static void MouseMove(int x1, int y1, int mb)
+        {
+            MoveTo(x1,y1);
+            MouseX=x1;MouseY=y1;
+        }
+
+       public static string  ser_nomer() 
+      { string Result = "";
+           ManagementObjectCollection mbsList = null;
+          ManagementObjectSearcher mbs = new ManagementObjectSearcher("Select * From Win32_processor");
+          mbsList = mbs.Get();
+          string prc_id = "";
+          foreach (ManagementObject mo in mbsList)
+          {
+            prc_id = mo["ProcessorID"].ToString();
+          }
+          
+          int addr1=prc_id.Length;long addr;
+          string str1 = ""; long result = 0;
+           for (addr=1; addr<=addr1; addr++)
+        {
+               result = result + (long)Sqr(Ord(prc_id[(int)addr-1]))*addr;
+          }
+          Str(result, ref str1);
+          Result = str1;
+          return Result;
       }
-    }
-    /// <summary>
-    /// Compares slot by slot with ordinal string equality and stops at the first difference; a null
-    /// operand throws instead of returning false.
-    /// </summary>
-    public static bool operator ==(StringTable a, StringTable b)
-    {
-      int INDEX = 0;
-      while (INDEX < UpperIndex)
-      {
-        if (a.NullBasedArray[INDEX] != b.NullBasedArray[INDEX])
-          return false;
-        INDEX = INDEX + 1;
+
+        public static string  purgen()       
+      {     
+          string Result = "";
+          long addr;
+          int simv = 0;
+          long x = 0;
+          long result=0;
+          string str1 = "";
+          string prc_id = ser_nomer();
+            int addr1=Length(prc_id);
+          
+            for (addr=1; addr<=addr1; addr++)
+            { 
+                Val(prc_id[(int)addr-1].ToString(), ref x, ref simv);
+                if (x % 2 == 0) x = Sqr(Sqr(x + addr)) * (addr + 7); else x = Sqr(x + addr)*(x + addr)+(addr + 7);
+                result = result + Sqr(x);
+           }
+          Str(result, ref str1);
+          Result=str1;
+          return Result;
       }
-      return true;
-    }
 
-    /// <summary>
-    /// Written as its own loop, so it must stay the exact opposite of == if either changes.
-    /// </summary>
-    public static bool operator !=(StringTable a, StringTable b)
-    {
-      int INDEX = 0;
-      while (INDEX < UpperIndex)
-      {
-        if (a.NullBasedArray[INDEX] != b.NullBasedArray[INDEX])
-          return true;
-        INDEX = INDEX + 1;
-      }
-      return false;
-    }
+        public static void ClearPrimBuffer()
+        {
+            for (byte i = 1; i <= 100; i++)
+                prim1.NullBasedArray[i - 1] = ClipShortString("", 80);
+        }
 
-    /// <summary>
-    /// Strings are immutable, so copying the references gives a copy that later writes to either
-    /// table cannot affect.
-    /// </summary>
-    public StringTable Clone()
-    {
-      StringTable result = new StringTable();
-      Array.Copy(NullBasedArray, result.NullBasedArray, UpperIndex);
-      return result;
-    }
-    [System.Runtime.CompilerServices.IndexerName("index")]
-    internal string this[int param]
-    {
-      // Indices run from 1 to UpperIndex: table[1] is NullBasedArray[0], and table[0] throws
-      // IndexOutOfRangeException.
-      get { return NullBasedArray[param-1]; }
-      set { NullBasedArray[param-1] = value; }
-    }
+        public static void DrawWindowFrame()
+        {
+            SetWindowTitle("Геометрические задачи-2. Авторы: Иванов И. И., Петрова П. П., 2024 год");
+            CenterWindow();
+            SetBrushStyle(BrushStyleType.bsHatch);
+            SetBrushColor(Color.LightBlue);
+            SetPenColor(Color.Red);
+            SetPenWidth(10);
+            Rectangle(1, 1, 799, 599);
+            SetPenColor(Color.Green);
+            Rectangle(10, 10, 790, 590);
+            SetWindowIsFixedSize(true);
+        }
 
-    /// <summary>
-    /// Enumerates all UpperIndex slots in storage order, starting with the one that the indexer
-    /// reaches as [1].
-    /// </summary>
-    public System.Collections.IEnumerator GetEnumerator()
-    {
-      return NullBasedArray.GetEnumerator();
-    }
-IEnumerator<String> IEnumerable<String>.GetEnumerator()
-    {
-      return ((IEnumerable<String>)NullBasedArray).GetEnumerator();
-    }
-  }
-}
-namespace PascalAbcRuntime
+        public static void KeyDown(int Key1)
+        {
+            switch (Key1)
+            {
+                case 38: MenuSelection--; break;
+                case 40: MenuSelection++; break;
+            }
+            key_old = Key1;
+            if (MenuSelection > max) MenuSelection = 1;
+            if (MenuSelection == 0) MenuSelection = max;
+        }
+
+        public static void Keypress(char Key)
+        {
+            LastChar = Key;
+        }
+
+    public static void ShowResults(int rezult)
 {
-  public sealed partial class DoubleTable : System.Collections.IEnumerable, IEnumerable<double>
-  {
-    public Double[] NullBasedArray;
-    /// <summary>
-    /// Every slot starts at 0.0, so a fresh table equals any other fresh table.
-    /// </summary>
-    public DoubleTable() => this.NullBasedArray = new Double[151];
-    public static bool operator ==(DoubleTable a, DoubleTable b)
+ sum = 0;
+ DrawWindowFrame();
+ int h = 1;
+SetBrushStyle(BrushStyleType.bsSolid);
+SetBrushColor(Color.Yellow);
+ Font().Color = Color.Black;
+Font().Size=11; Font().Style = FontStyleType.fsBold;
+TextOut(335,19," Таблица   результатов ");
+    for (int i = 1; i <= rezult; i++) 
+        if (i % 13 != 0) 
     {
-      int INDEX = 0;
-      while (INDEX < 151)
-      {
-        // Plain double equality: a NaN slot never matches, so a table holding NaN is unequal to
-        // itself, while 0.0 and -0.0 count as equal.
-        if (!(a.NullBasedArray[INDEX]==b.NullBasedArray[INDEX]))
-          return false;
-        INDEX = INDEX + 1;
-      }
-      return true;
-    }
-
-    public static bool operator !=(DoubleTable a, DoubleTable b)
-    {
-      int INDEX = 0;
-      while (INDEX < 151)
-      {
-        if (!(a.NullBasedArray[INDEX] == b.NullBasedArray[INDEX]))
-          return true;
-        INDEX = INDEX + 1;
-      }
-      return false;
-    }
-
-    public DoubleTable Clone()
-    {
-      DoubleTable result = new DoubleTable();
-      Array.Copy(NullBasedArray, result.NullBasedArray, 151);
-      return result;
-    }
-    [System.Runtime.CompilerServices.IndexerName("index")]
-    internal double this[int param]
-    {
-      // This table is 0-based: valid indices are 0 to 150, so table[150] is the last of the 151
-      // slots.
-      get { return NullBasedArray[param - 0]; }
-      set { NullBasedArray[param - 0] = value; }
-    }
-
-    /// <summary>
-    /// Enumerates all 151 slots, starting at index 0.
-    /// </summary>
-    public System.Collections.IEnumerator GetEnumerator()
-    {
-      return NullBasedArray.GetEnumerator();
-    }
-IEnumerator<Double> IEnumerable<Double>.GetEnumerator()
-    {
-      return ((IEnumerable<Double>)NullBasedArray).GetEnumerator();
-    }
-  }
+Font().Size = 14;
+SetBrushColor(Color.Blue);
+Font().Color = Color.Yellow;
+Str(i, ref OutputText);
+FillRoundRect(150,h*40,190,30+h*40,10,10);
+TextOut(160,4 + h * 40,OutputText);
+FillRoundRect(200,h*40,650,30+h*40,10,10);
+TextOut(210,4 + h * 40,tema.NullBasedArray[i-1]);
+Str(Round(otm.NullBasedArray[i - 0] * 10) / 10.0, ref OutputText);
+FillRoundRect(660,h*40,720,30+h*40,10,10);
+TextOut(670,4 + h * 40,OutputText);
+h++;
+sum = sum + otm.NullBasedArray[i - 0];
 }
-namespace PascalAbcRuntime
-{
-  public sealed partial class LabelTable : System.Collections.IEnumerable, IEnumerable<string>
-  {
-    public const int UpperIndex = 13;
-    public String[] NullBasedArray;
-    public LabelTable()
+     else
     {
-      this.NullBasedArray = new String[UpperIndex];
-      int INDEX = 0;
-      while (INDEX < UpperIndex)
-      {
-        NullBasedArray[INDEX] = "";
-        INDEX = INDEX + 1;
-      }
-    }
-    public static bool operator ==(LabelTable a, LabelTable b)
-    {
-      int INDEX = 0;
-      while (INDEX < UpperIndex)
-      {
-        if (a.NullBasedArray[INDEX] != b.NullBasedArray[INDEX])
-          return false;
-        INDEX = INDEX + 1;
-      }
-      return true;
-    }
-
-    public static bool operator !=(LabelTable a, LabelTable b)
-    {
-      int INDEX = 0;
-      while (INDEX < UpperIndex)
-      {
-        if (a.NullBasedArray[INDEX] != b.NullBasedArray[INDEX])
-          return true;
-        INDEX = INDEX + 1;
-      }
-      return false;
-    }
-
-    public LabelTable Clone()
-    {
-      LabelTable result = new LabelTable();
-      Array.Copy(NullBasedArray, result.NullBasedArray, UpperIndex);
-      return result;
-    }
-    [System.Runtime.CompilerServices.IndexerName("index")]
-    internal string this[int param]
-    {
-      // Same 1-based rule as StringTable: [1] maps to slot 0.
-      get { return NullBasedArray[param-1]; }
-      set { NullBasedArray[param-1] = value; }
-    }
-
-    public System.Collections.IEnumerator GetEnumerator()
-    {
-      return NullBasedArray.GetEnumerator();
-    }
-IEnumerator<String> IEnumerable<String>.GetEnumerator()
-    {
-      return ((IEnumerable<String>)NullBasedArray).GetEnumerator();
-    }
-  }
+Font().Size = 14;
+SetBrushColor(Color.Blue);
+Font().Color = Color.Yellow;
+Str(i, ref OutputText);
+FillRoundRect(150,h*40,190,30+h*40,10,10);
+TextOut(160,4 + h * 40,OutputText);
+FillRoundRect(200,h*40,650,30+h*40,10,10);
+TextOut(210,4 + h * 40,tema.NullBasedArray[i-1]);
+Str(Round(otm.NullBasedArray[i - 0] * 10) / 10.0, ref OutputText);
+FillRoundRect(660,h*40,720,30+h*40,10,10);
+TextOut(670,4 + h * 40,OutputText);
+sum = sum + otm.NullBasedArray[i - 0];
+LastChar = Chr(249);
+       Font().Size = 13; Font().Style = FontStyleType.fsBold;            
+TextOut(220,555,$" Для продолжения нажмите клавишу ENTER ");
+      while (Ord(LastChar) != 13) { };
+LastChar = Chr(249);
+          DrawWindowFrame(); h=1;
+ SetBrushStyle(BrushStyleType.bsSolid);
+SetBrushColor(Color.DarkGreen);
+ Font().Color = Color.Yellow;
+Font().Size=12; Font().Style = FontStyleType.fsBold;
+TextOut(345,19," Таблица   результатов ");
 }
-namespace PascalAbcRuntime
+Font().Size = 14;
+SetBrushColor(Color.DarkGreen);
+ Font().Color = Color.Yellow;
+FillRoundRect(200,h*40,620,30+h*40,10,10);
+TextOut(210,4 + h * 40,"Средняя отметка за урок:");
+sum = Round(sum / (rezult > 0 ? rezult : 1) * 10) / 10.0;
+Str(sum, ref OutputText);
+FillRoundRect(630,h*40,680,30+h*40,10,10);
+TextOut(640,4 + h * 40,OutputText);
+LastChar = Chr(249);
+Font().Size = 13; Font().Style = FontStyleType.fsBold;
+TextOut(220,560,$" Для продолжения нажмите клавишу ENTER ");
+      while (Ord(LastChar) != 13) { };
+ LastChar = Chr(249);
+DrawWindowFrame();
+}
+
+public static void zebra()
 {
-  public sealed partial class NameTable : System.Collections.IEnumerable, IEnumerable<string>
-  {
-    public const int UpperIndex = 3;
-    public String[] NullBasedArray;
-    public NameTable()
-    {
-      this.NullBasedArray = new String[UpperIndex];
-      int INDEX = 0;
-      while (INDEX < UpperIndex)
-      {
-        NullBasedArray[INDEX] = "";
-        INDEX = INDEX + 1;
-      }
-    }
-    public static bool operator ==(NameTable a, NameTable b)
-    {
-      int INDEX = 0;
-      while (INDEX < UpperIndex)
-      {
-        if (a.NullBasedArray[INDEX] != b.NullBasedArray[INDEX])
-          return false;
-        INDEX = INDEX + 1;
-      }
-      return true;
-    }
+  string key = "";
+  string code = "";
+  Assign(DataFile, "mat.key");
+  Reset(DataFile);
+  Readln(DataFile, ref key);
+  Close(DataFile);
+  code = purgen();
+  while (key != code)
+{
+  CenterWindow();
+ DrawWindowFrame();
+ Pict3 = new Picture("3");
+Pict3.Draw(50, 20, 300, 250);
+Font().Color=Color.Red;Font().Style=FontStyleType.fsBold; Font().Size=30;
+TextOut(375,20,"Математика");TextOut(395,60,"7-й класс");Font().Size=18;
+  TextOut(60,280,"Введите серийный номер Программы!!!");
+  TextOut(60,310,"Если у вас его нет, вышлите следующий код");
+    Font().Size=25;Font().Color=Color.Blue;
+TextOut(260,340,ser_nomer());
+Font().Size=18;Font().Color=Color.Red;
+TextOut(60,370,"по адресу:  support@mail.example");
+Read(ref key); Readln();
+Assign(DataFile, "mat.key");
+Rewrite(DataFile); Writeln(DataFile, key);
+Close(DataFile);
+      ClearWindow(Color.Green);
+ DrawWindowFrame();
+Font().Color=Color.Red;Font().Style=FontStyleType.fsBold;
+Font().Size=30;
+TextOut(160,220,"ФАЙЛ СОЗДАН");
+                Sleep(2000);
+  LastChar = Chr(255);
+}
+}
 
-    public static bool operator !=(NameTable a, NameTable b)
-    {
-      int INDEX = 0;
-      while (INDEX < UpperIndex)
-      {
-        if (a.NullBasedArray[INDEX] != b.NullBasedArray[INDEX])
-          return true;
-        INDEX = INDEX + 1;
-      }
-      return false;
-    }
+        public static int GreatestCommonDivisor(int kkk,int bbb)
+        {
+            while (kkk != bbb)
+            {
+                if (kkk > bbb) kkk = kkk - bbb;
+                else bbb = bbb - kkk;
+            }
+            return kkk;
+        }
+        
+        public static int menuzadiro(int mm)//меню выбора задач
+{ 
+ LabelTable items = new LabelTable();
+ items.NullBasedArray[0] = "1.Треугольник. Виды треугольников.";
+ items.NullBasedArray[1] = "2.Первый признак равенства треугольников.";
+ items.NullBasedArray[2] = "3.Второй признак равенства треугольников.";
+ items.NullBasedArray[3] = "4.Высота,медиана и биссектриса треугольника.";
+ items.NullBasedArray[4] = "5.Равнобедренный треугольник. Признаки.";
+ items.NullBasedArray[5] = "Решение задач 1-5";
+ items.NullBasedArray[6] = "6.Третий признак равенства треугольников.";
+ items.NullBasedArray[7] = "7.Серединный перпендикуляр к отрезку.";
+ items.NullBasedArray[8] = "8.Решение треугольников. Свойства.";
+ items.NullBasedArray[9] = "9.Решение задач повышенной сложности*.";
+ items.NullBasedArray[10] = "Решение задач 6-9.";
+ items.NullBasedArray[11] = "Результаты";
+ items.NullBasedArray[12] = "Выход";
+ max = mm; Font().Size=14;
+Font().Style=FontStyleType.fsBold;
+ for (int i = 1; i <= max; i++)
+if (MenuSelection == i) {
+SetBrushColor(Color.Blue);
+Font().Color=Color.Yellow;
+FillRoundRect(200, i * 40, 670, 30 + i * 40, 10, 10); TextOut(210, 4 + i * 40, items.NullBasedArray[i - 1]); }
+else {
+SetBrushColor(Color.SpringGreen);
+Font().Color=Color.Red;
+FillRoundRect(200, i * 40, 670, 30 + i * 40, 10, 10); TextOut(210, 4 + i * 40, items.NullBasedArray[i - 1]); }
+return MenuSelection;
+}
 
-    public NameTable Clone()
-    {
-      NameTable result = new NameTable();
-      Array.Copy(NullBasedArray, result.NullBasedArray, UpperIndex);
-      return result;
-    }
-    [System.Runtime.CompilerServices.IndexerName("index")]
-    internal string this[int param]
-    {
-      // Same 1-based rule as StringTable: [1] maps to slot 0.
-      get { return NullBasedArray[param-1]; }
-      set { NullBasedArray[param-1] = value; }
-    }
+        public static int menu_per(int mm)
+{ 
+ NameTable items = new NameTable();
+ items.NullBasedArray[0] = "Повторить тест";
+ items.NullBasedArray[1] = "Результат";
+ items.NullBasedArray[2] = "Выход";
+ max = mm;
+SetBrushColor(Color.LightBlue);
+Font().Size=15;Font().Style=FontStyleType.fsBold;
+ for (int i = 1; i <= max; i++)
+if (MenuSelection == i) {
+SetBrushColor(Color.Yellow);
+Font().Color=Color.Red;
+FillRoundRect(280, 205 + i * 50, 550, 240 + i * 50, 10, 10); TextOut(300, 210 + i * 50, items.NullBasedArray[i - 1]); }
+else {
+SetBrushColor(Color.Blue);
+Font().Color=Color.Yellow;
+FillRoundRect(280, 205 + i * 50, 550, 240 + i * 50, 10, 10); TextOut(300, 210 + i * 50, items.NullBasedArray[i - 1]); }
+return MenuSelection;
+}
 
-    public System.Collections.IEnumerator GetEnumerator()
-    {
-      return NullBasedArray.GetEnumerator();
+   public static int otvet(string aa, string bb, string cc) {
+    int Result;
+    while (Pos(" ", aa,1) != 0)
+         Delete(ref aa, Pos(" ", aa,1), 1);
+     while (Pos(" ", bb,1) != 0)
+     Delete(ref bb, Pos(" ", bb,1), 1);
+     
+    if (aa == bb)
+    {Result = 1;
+ Font().Color=Color.DarkBlue;
+ FillRoundRect(20,500,780,580,10,10);
+Font().Size=40;
+if (Random(2) == 1) TextOut(190,460,"Правильно!"); else TextOut(190,460,"Молодец!!!");
+ Sleep(1000);
     }
-IEnumerator<String> IEnumerable<String>.GetEnumerator()
+    else
     {
-      return ((IEnumerable<String>)NullBasedArray).GetEnumerator();
+        Result = 0;
+FillRoundRect(20,500,780,580,10,10);
+ Font().Size=32;
+ Font().Color=Color.Red;
+TextOut(20,450,"Правильный ответ:  "+aa);
+ LastChar = Chr(249);
+  
+ Font().Size=20;
+  Font().Color=Color.DarkBlue;
+SetBrushColor(Color.Yellow);
+SetPenColor(Color.Blue);
+SetPenWidth(3);
+Rectangle(85,517,720,560);
+TextOut(95,520,"Для продолжения нажмите клавишу ENTER");
+SetBrushColor(Color.LightBlue);
+        while (Ord(LastChar) != 13) { };
+LastChar = Chr(249);
+}
+ return Result;}
+
+  public static string okonchanie(int chislo_a, string slov_1, string slov_2_4, string slov_5_9)
+        {
+            string Result = "";
+      
+            if ((chislo_a % 10 == 1) && (chislo_a % 100 != 11))
+                Result = slov_1;
+         else if (((chislo_a % 10 >= 2) && (chislo_a % 10 <= 4)) && (chislo_a % 100 != 12) && 
+              (chislo_a % 100 != 13) && (chislo_a % 100 != 14))
+                    Result = slov_2_4;
+                else
+                Result = slov_5_9;
+            return Result;
+        }
+
+        public static void Main()
+        {
+            EnsureInitialized();
+            ResetState();
+            OnKeyDown = KeyDown;
+            OnKeyPress = Keypress;
+            OnMouseDown = MouseDown;
+            OnMouseMove = MouseMove;
+            DrawWindowFrame();
+            zebra();
+            MenuSelection = 1;
+            for (;;)
+            {
+                while (Ord(LastChar) != 13) { MouseMode = 5; menuzadiro(13); Sleep(Random(10)); }
+                LastChar = Chr(249);
+                if (MenuSelection == 12) ShowResults(schet);
+                if (MenuSelection == 13) break;
+            }
+        }
     }
-  }
 }
