@@ -30,7 +30,7 @@ public partial class PowersTest
 	public static ZeroBasedDoubleArray otm;
 	public static byte flag;
 	public static double sum;
-	public static bool HasError;
+	public static bool IsInitialized;
 
 	public static void MouseDown(int x1, int y1, int mb)
 	{

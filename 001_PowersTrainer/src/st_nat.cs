@@ -8,9 +8,9 @@ public partial class PowersTest
 {
 public static void Initialize()
 {
-if (!HasError)
+if (!IsInitialized)
 {
-HasError = true;
+IsInitialized = true;
  PABCSystem.PABCSystem.IsConsoleApplication = false;
  PABCSystem.PABCSystem.__CONFIG__.Add("locale", ("ru"));
  PABCSystem.PABCSystem.__CONFIG__.Add("full_locale", ("ru-RU"));

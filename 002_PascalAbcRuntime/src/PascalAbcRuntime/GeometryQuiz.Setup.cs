@@ -12,9 +12,9 @@ public static void EnsureInitialized()
 {
 // The flag is set before any setup call, so a second call, including one made while these calls
 // run, returns without adding the locale entries again.
-if (!GeometryQuiz.IsEqual)
+if (!GeometryQuiz.IsInitialized)
 {
-GeometryQuiz.IsEqual = true;
+GeometryQuiz.IsInitialized = true;
 PABCSystem.PABCSystem.IsConsoleApplication = false;
 PABCSystem.PABCSystem.__CONFIG__.Add("locale", "ru");
 PABCSystem.PABCSystem.__CONFIG__.Add("full_locale", "ru-RU");

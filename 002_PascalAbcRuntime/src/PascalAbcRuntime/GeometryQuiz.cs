@@ -34,7 +34,7 @@ namespace PascalAbcRuntime
         public static byte flag;
         public static double sum;
         public static double Operand1,Operand2,Operand3,Operand4,Operand5,Operand6;
-        public static bool IsEqual;
+        public static bool IsInitialized;
 
         public static void MouseDown(int x1, int y1, int mb) 
         { 
