@@ -172,10 +172,10 @@ int row=1;
     GraphABC.GraphABC.TextOut(110,4+row*40,OutputText);
     GraphABC.GraphABC.FillRoundRect(150,row*40,680,30+row*40,10,10);
     GraphABC.GraphABC.TextOut(160,4+row*40,tema.NullBasedArray[k-1]);
-	PABCSystem.PABCSystem.Str( PABCSystem.PABCSystem.Round(otm.NullBasedArray[k-1+1]*10)/10.0, ref OutputText);
+	PABCSystem.PABCSystem.Str( PABCSystem.PABCSystem.Round(otm.NullBasedArray[k]*10)/10.0, ref OutputText);
     GraphABC.GraphABC.FillRoundRect(690,row*40,750,30+row*40,10,10);
     GraphABC.GraphABC.TextOut(700,4+row*40,OutputText);
-row=row+1; sum=sum+otm.NullBasedArray[k-1+1];}
+row=row+1; sum=sum+otm.NullBasedArray[k];}
 else{
 	        GraphABC.GraphABC.Font().Size=14;
     GraphABC.GraphABC.SetBrushColor (System.Drawing.Color.Blue);
@@ -185,10 +185,10 @@ else{
     GraphABC.GraphABC.TextOut(160,4+row*40,OutputText);
     GraphABC.GraphABC.FillRoundRect(200,row*40,650,30+row*40,10,10);
     GraphABC.GraphABC.TextOut(210,4+row*40,tema.NullBasedArray[k-1]);
-	 PABCSystem.PABCSystem.Str( PABCSystem.PABCSystem.Round(otm.NullBasedArray[k-1+1]*10)/10.0, ref OutputText);
+	 PABCSystem.PABCSystem.Str( PABCSystem.PABCSystem.Round(otm.NullBasedArray[k]*10)/10.0, ref OutputText);
     GraphABC.GraphABC.FillRoundRect(660,row*40,720,30+row*40,10,10);
     GraphABC.GraphABC.TextOut(670,4+row*40,OutputText);
-sum=sum+otm.NullBasedArray[k-1+1];
+sum=sum+otm.NullBasedArray[k];
 
 CurrentChar = PABCSystem.PABCSystem.Chr(249);GraphABC.GraphABC.Font().Size=13;
 GraphABC.GraphABC.Font().Style = GraphABC.FontStyleType.fsBold;

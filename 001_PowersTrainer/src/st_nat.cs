@@ -288,12 +288,12 @@ return A;
 internal double this[int param]
 {get
 {
-	return NullBasedArray[param-0];
+	return NullBasedArray[param];
 
 }
 set
 {
-	NullBasedArray[param-0] = value;
+	NullBasedArray[param] = value;
 
 }
 }

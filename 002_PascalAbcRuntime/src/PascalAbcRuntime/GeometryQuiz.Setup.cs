@@ -287,8 +287,8 @@ namespace PascalAbcRuntime
     {
       // This table is 0-based: valid indices are 0 to 150, so table[150] is the last of the 151
       // slots.
-      get { return NullBasedArray[param - 0]; }
-      set { NullBasedArray[param - 0] = value; }
+      get { return NullBasedArray[param]; }
+      set { NullBasedArray[param] = value; }
     }
 
     /// <summary>
