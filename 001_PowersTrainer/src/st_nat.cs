@@ -12,8 +12,8 @@ if (!IsInitialized)
 {
 IsInitialized = true;
  PABCSystem.PABCSystem.IsConsoleApplication = false;
- PABCSystem.PABCSystem.__CONFIG__.Add("locale", ("ru"));
- PABCSystem.PABCSystem.__CONFIG__.Add("full_locale", ("ru-RU"));
+ PABCSystem.PABCSystem.__CONFIG__.Add("locale", "ru");
+ PABCSystem.PABCSystem.__CONFIG__.Add("full_locale", "ru-RU");
 PABCSystem_implementation______.PABCSystem_implementation______.ei();
 PABCExtensions_implementation______.PABCExtensions_implementation______.el();
 __RedirectIOMode_implementation______.__RedirectIOMode_implementation______.em();
@@ -24,56 +24,56 @@ GraphABC_implementation______.GraphABC_implementation______.ep();
 }
 public static void ResetState()
 {
-TextA = ("");
-TextB = ("");
-TextC = ("");
-TextD = ("");
-TextE = ("");
-TextF = ("");
-TextA1 = ("");
-TextB1 = ("");
-TextC1 = ("");
-TextD1 = ("");
-TextE1 = ("");
-TextF1 = ("");
-TextSZ1 = ("");
-OutputText = ("");
-Mark = ("");
-StringX = ("");
-stry = ("");
-StringZ2 = ("");
-stry1 = ("");
-StringZ1 = ("");
-StringZ = ("");
-StringX1 = ("");
-StringX2 = ("");
-stry2 = ("");
-Sign = ("");
-SignValue = ("");
-prim = ("");
-Remark = ("");
-PrText1 = ("");
-PrText2 = ("");
-PrText3 = ("");
-PrText4 = ("");
-PrText5 = ("");
-PrText6 = ("");
-PrText7 = ("");
-Solution1 = ("");
-Solution2 = ("");
-Solution3 = ("");
-Solution4 = ("");
-Solution5 = ("");
-Solution6 = ("");
-Solution7 = ("");
-Correct1 = ("");
-Correct2 = ("");
-Correct3 = ("");
-Correct4 = ("");
-Correct5 = ("");
-Correct6 = ("");
-cherta = ("");
-nom_zads = ("");
+TextA = "";
+TextB = "";
+TextC = "";
+TextD = "";
+TextE = "";
+TextF = "";
+TextA1 = "";
+TextB1 = "";
+TextC1 = "";
+TextD1 = "";
+TextE1 = "";
+TextF1 = "";
+TextSZ1 = "";
+OutputText = "";
+Mark = "";
+StringX = "";
+stry = "";
+StringZ2 = "";
+stry1 = "";
+StringZ1 = "";
+StringZ = "";
+StringX1 = "";
+StringX2 = "";
+stry2 = "";
+Sign = "";
+SignValue = "";
+prim = "";
+Remark = "";
+PrText1 = "";
+PrText2 = "";
+PrText3 = "";
+PrText4 = "";
+PrText5 = "";
+PrText6 = "";
+PrText7 = "";
+Solution1 = "";
+Solution2 = "";
+Solution3 = "";
+Solution4 = "";
+Solution5 = "";
+Solution6 = "";
+Solution7 = "";
+Correct1 = "";
+Correct2 = "";
+Correct3 = "";
+Correct4 = "";
+Correct5 = "";
+Correct6 = "";
+cherta = "";
+nom_zads = "";
  PABCSystem.PABCSystem.TextFileInit(ref DataFile);
  if ((object)tema == null) tema = new OneBasedStringArray();
  if ((object)prim1 == null) prim1 = new OneBasedStringBuffer();
@@ -160,7 +160,7 @@ public OneBasedStringArray()
 {
 NullBasedArray = new string[UpperIndex];
 for (int i = 0; i < UpperIndex; i++)
-	NullBasedArray[i] = ("");
+	NullBasedArray[i] = "";
 
 }
 public OneBasedStringArray Clone()
@@ -219,7 +219,7 @@ public OneBasedStringBuffer()
 {
 NullBasedArray = new string[UpperIndex];
 for (int i = 0; i < UpperIndex; i++)
-	NullBasedArray[i] = ("");
+	NullBasedArray[i] = "";
 
 }
 public OneBasedStringBuffer Clone()
@@ -334,7 +334,7 @@ public OneBasedStringCache()
 {
 NullBasedArray = new string[UpperIndex];
 for (int i = 0; i < UpperIndex; i++)
-	NullBasedArray[i] = ("");
+	NullBasedArray[i] = "";
 
 }
 public OneBasedStringCache Clone()
@@ -393,7 +393,7 @@ public OneBasedStringList()
 {
 NullBasedArray = new string[UpperIndex];
 for (int i = 0; i < UpperIndex; i++)
-	NullBasedArray[i] = ("");
+	NullBasedArray[i] = "";
 
 }
 public OneBasedStringList Clone()
