@@ -227,8 +227,7 @@ DrawWindowFrame();
 }
 
 public static string vvod_otvet1(string z_zn8)
-{string vvod_otvet1=""; string nomer=""; int i=0; bool add;
-nomer="";
+{string nomer=""; int i=0; bool add;
 while ((PABCSystem.PABCSystem.Ord(CurrentChar) != 13) | (PABCSystem.PABCSystem.Length(nomer)==0) )
 {
 GraphABC.GraphABC.Font().Color = System.Drawing.Color.DarkBlue;
@@ -262,8 +261,7 @@ if (add)
 PABCSystem.PABCSystem.Sleep(PABCSystem.PABCSystem.Random(10));
 }
 CurrentChar = PABCSystem.PABCSystem.Chr(249);
-vvod_otvet1=nomer;
-     return vvod_otvet1;
+     return nomer;
 }
 
 
