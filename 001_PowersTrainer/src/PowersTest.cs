@@ -114,7 +114,7 @@ purgen=s1;
 public static void ResetBuffer()
 {long index;
 
-for(index=1;index <= 100 ; index++)
+for(index=1;index <= OneBasedStringBuffer.UpperIndex ; index++)
   prim1.NullBasedArray[index-1]=PABCSystem.PABCSystem.ClipShortString("",80);
 }
 
