@@ -86,15 +86,9 @@ if ((object)GeometryQuiz.tema == null) GeometryQuiz.tema = new StringTable();
 if ((object)GeometryQuiz.prim1 == null) GeometryQuiz.prim1 = new StringTable();
 if ((object)GeometryQuiz.otm == null) GeometryQuiz.otm = new DoubleTable();
 }
-public GeometryQuiz()
-{
-}
 }
 public class SourceMarkAttribute : System.Attribute 
 {
-public SourceMarkAttribute()
-{
-}
 }
 }
 
